@@ -510,6 +510,8 @@ public class GameController : Ace
 	{
 		Time.timeScale = 1;
 		isGameEnd = false;
+		// The time-up flag of an earlier run doesn't carry into this one's fail message.
+		TimeEnd = false;
 
 		currentPlayer = GameObject.FindGameObjectWithTag("Player");
 
@@ -607,13 +609,14 @@ public class GameController : Ace
 	}
 	public void	SoundOnOff()
 	{
-		int sound = 1;
+		// Each call switches the sound: off when on, on when off.
+		int sound = AudioListener.volume > 0 ? 1 : 2;
 		if (sound == 1)
 		{	
 			AudioListener.volume = 0;
 			sound++;
 		}
-		if (sound == 2)
+		else if (sound == 2)
 		{	
 			AudioListener.volume = 1;
 			sound = 0;

@@ -7,7 +7,22 @@ public class Menus : MonoBehaviour
 {
     public static MenuStates currentMenu;
     public static MenuStates previousMenu;
-    
+
+    /// <summary>
+    /// The menu scene starts at the main menu; after GameEnd's Next ("Next" is 1) it opens the
+    /// level selection instead.
+    /// </summary>
+    void Start()
+    {
+        currentMenu = MenuStates.mainMenu;
+        if (PlayerPrefs.GetInt("Next") == 1)
+        {
+            PlayerPrefs.SetInt("Next", 0);
+            AceEvents.PlayMenuTween("MainMenu", null);
+            AceEvents.PlayMenuTween("TotalCurrency", null);
+            AceEvents.PlayMenuTween("LevelSelection", null);
+        }
+    }
 }
 /// <summary>
 /// A level stays locked unless the saved key PreLevelName + "Unlock" holds exactly 1. A missing key

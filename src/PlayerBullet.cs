@@ -96,8 +96,10 @@ public class playerBullet : Ace
 
         canUpdate = false;
 
-        // For example, 3 targets hit by one bullet with MaxPointForBottleShoot 10 adds 30.
+        // For example, 3 targets hit by one bullet with MaxPointForBottleShoot 10 adds 30. The count
+        // belongs to this flight, so a pooled bullet starts its next one from 0.
         Ace.GameScore += ((Ace.MaxPointForBottleShoot * DestroyedBySingleBulletCount));
+        DestroyedBySingleBulletCount = 0;
 
         transform.position = Vector3.zero;
         gameObject.SetActive(false);

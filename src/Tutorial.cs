@@ -7,7 +7,6 @@ public class Tutorial : Ace
     // Use this for initialization
     void Awake()
     {
-		GameRestart = false;
 	}
     void Start()
     {

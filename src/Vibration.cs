@@ -12,6 +12,7 @@ public static class Vibration
 
 	public static void Vibrate(long milliseconds)
 	{
+		vibrator.Call("vibrate", milliseconds);
 	}
 
 	public static void Cancel()
