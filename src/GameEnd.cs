@@ -99,8 +99,8 @@ public class GameEnd : Ace
 
 	/// <summary>
 	/// The stages run in order: UI, score, best score, stats, coins, buttons. They are about a
-	/// second apart, with two seconds before the buttons. The last stage disables this component,
-	/// which ends Update.
+	/// second apart, with two seconds before the buttons. The last stage stops the stage timers still
+	/// pending, so Update stays at None and the component stays subscribed to its Restart button.
 	/// </summary>
 	void Update ()
 	{
@@ -152,7 +152,7 @@ public class GameEnd : Ace
 			showADD ();
 
 			presentstate = scorecardstates.None;
-			this.enabled = false;
+			StopAllCoroutines();
 			break;
 		}
 	}

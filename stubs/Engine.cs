@@ -225,6 +225,8 @@ namespace UnityEngine
 			return routine == null ? null : StartCoroutine(routine);
 		}
 
+		public void StopAllCoroutines() { Host.coroutines.RemoveAll(c => c.owner == this); }
+
 		public void Invoke(string methodName, float time) { InvokeRepeating(methodName, time, -1); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate)
 		{

@@ -69,6 +69,12 @@ namespace UnityEngine
 
 		public static void Frame()
 		{
+			Frame(null);
+		}
+
+		/// <summary>A frame whose event handling (a touch) runs before the scripts' updates; a scene it loads comes next frame.</summary>
+		static void Frame(Action events)
+		{
 			if (loading != null && pending == null)
 			{
 				if (loading.progress >= 0.9f) pending = loading.scene;
@@ -78,6 +84,8 @@ namespace UnityEngine
 			Time.deltaTime = Step * Time.timeScale;
 			Time.time += Time.deltaTime;
 			Time.timeSinceLevelLoad += Time.deltaTime;
+			if (events != null)
+				events();
 			MonoBehaviour[] all = GameObject.scene.SelectMany(go => go.components.OfType<MonoBehaviour>()).ToArray();
 			foreach (MonoBehaviour b in all)
 				if (b.live && !b.started) { b.started = true; b.Call("Start"); }
@@ -104,12 +112,14 @@ namespace UnityEngine
 			for (int i = 0; i < Math.Round(seconds / Step); i++) Frame();
 		}
 
-		/// <summary>Down and up within one frame.</summary>
+		/// <summary>Down and up within one frame; a scene that loads then is run into.</summary>
 		public static void Press(KeyCode key)
 		{
 			Input.down.Add(key);
 			Input.up.Add(key);
 			Frame();
+			if (pending != null)
+				Frame();
 		}
 
 		public static void MoveMouse(float dx, float dy)
@@ -122,17 +132,22 @@ namespace UnityEngine
 		static T[] Handlers<T>(GameObject go) { return go.components.OfType<T>().Where(h => ((Behaviour)(object)h).isActiveAndEnabled).ToArray(); }
 		static bool Touchable(GameObject go) { return go.components.Any(c => c is IPointerDownHandler || c is IPointerUpHandler || c is Button); }
 
-		/// <summary>Touches the active UI object of that name; false when there is none.</summary>
+		/// <summary>Touches the active UI object of that name, with Mouse0 down for that frame; a scene that
+		/// loads then is run into. False when there is no such object.</summary>
 		public static bool Touch(string name)
 		{
 			GameObject go = GameObject.scene.FirstOrDefault(g => g.name == name && g.activeInHierarchy && Touchable(g));
 			if (go == null) return false;
 			PointerEventData data = new PointerEventData();
-			foreach (IPointerDownHandler h in Handlers<IPointerDownHandler>(go)) h.OnPointerDown(data);
-			foreach (IPointerUpHandler h in Handlers<IPointerUpHandler>(go)) h.OnPointerUp(data);
-			foreach (Button b in Handlers<Button>(go)) b.onClick.Invoke();
 			Input.down.Add(KeyCode.Mouse0);
-			Frame();
+			Frame(() =>
+			{
+				foreach (IPointerDownHandler h in Handlers<IPointerDownHandler>(go)) h.OnPointerDown(data);
+				foreach (IPointerUpHandler h in Handlers<IPointerUpHandler>(go)) h.OnPointerUp(data);
+				foreach (Button b in Handlers<Button>(go)) b.onClick.Invoke();
+			});
+			if (pending != null)
+				Frame();
 			return true;
 		}
 
