@@ -31,12 +31,6 @@ namespace UnityEngine
 					{
 						Object target;
 						if (f.GetValue(c) is Object o && map.TryGetValue(o, out target)) f.SetValue(c, target);
-						else if (f.GetValue(c) is Object[] array && array.Any(e => e != null && map.ContainsKey(e)))
-						{
-							Array remapped = Array.CreateInstance(f.FieldType.GetElementType(), array.Length);
-							for (int i = 0; i < array.Length; i++) remapped.SetValue(array[i] != null && map.ContainsKey(array[i]) ? map[array[i]] : array[i], i);
-							f.SetValue(c, remapped);
-						}
 					}
 			copy.Refresh();
 			return (T)map[original];
@@ -234,8 +228,6 @@ namespace UnityEngine
 		}
 		public bool IsInvoking(string methodName) { return Host.invokes.Any(i => i.owner == this && i.method == methodName); }
 		public void CancelInvoke(string methodName) { Host.invokes.RemoveAll(i => i.owner == this && i.method == methodName); }
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public class Coroutine
