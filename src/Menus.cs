@@ -7,7 +7,7 @@ public class Menus : MonoBehaviour
 {
     public static MenuStates currentMenu;
     public static MenuStates previousMenu;
-
+    
     /// <summary>
     /// The menu scene starts at the main menu; after GameEnd's Next ("Next" is 1) it opens the
     /// level selection instead.
@@ -23,6 +23,7 @@ public class Menus : MonoBehaviour
             AceEvents.PlayMenuTween("LevelSelection", null);
         }
     }
+
 }
 /// <summary>
 /// A level stays locked unless the saved key PreLevelName + "Unlock" holds exactly 1. A missing key
