@@ -203,7 +203,7 @@ namespace UnityEngine
 				live = nowLive;
 				Call(live ? "OnEnable" : "OnDisable");
 			}
-			if (!gameObject.activeInHierarchy || destroyed) Host.coroutines.RemoveAll(c => c.owner == this);
+			if (!gameObject.activeInHierarchy || destroyed) StopAllCoroutines();
 			if (destroyed) Host.invokes.RemoveAll(i => i.owner == this);
 		}
 
