@@ -562,6 +562,8 @@ public class GameController : Ace
 		Ace.TotalTargets = 0;
 		Ace.GameScore = 0;
 		Ace.TargetDestroyed = 0;
+		Ace.FiredShotCount = 0;
+		Ace.KillStreak = 0;
 	}
 	public override void OnDisable()
 	{
@@ -595,9 +597,9 @@ public class GameController : Ace
 			gameTime -= Time.deltaTime;
 		}
 
-		// gameTime stays at 0 after it runs out, so OnGameEnd is raised again on every later frame
-		// until GameWon is set. Handlers must allow repeated calls.
-		if (gameTime <= 0)
+		// OnGameEnd is raised once when the time runs out; TimeEnd keeps it from repeating until a
+		// respawn sets it back.
+		if (gameTime <= 0 && !TimeEnd)
 		{
 			TimeEnd = true;
 

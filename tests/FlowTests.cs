@@ -31,6 +31,10 @@ public class FlowTests
 		Assert.False(Play.Shown("GameEnd"));
 		Assert.False(Play.Shown("Tutorial"));
 		Assert.True(GameObject.Find("Target_1_1_TARGET").GetComponent<Collider>().enabled);
+		// The first hit after the Restart scores as on a fresh start: no streak or shots carried over.
+		Host.Run(1.5f);
+		Play.Shoot();
+		Assert.Equal(20, Ace.GameScore);
 	}
 
 	[Fact]
@@ -65,15 +69,19 @@ public class FlowTests
 	public void Time_up_opens_the_continue_countdown_then_the_fail_screen()
 	{
 		Play.Level(1);
-		Host.Run(50.1f);
-		Assert.True(Ace.IsGameOver);
-		Assert.True(Play.Shown("ContinueMenu") && !Play.Shown("HUD"));
-		Host.Run(5);
-		Assert.Equal("10", Play.Text("Counter"));
-		string output = Play.Output(() => Host.Run(7.5f));
+		string output = Play.Output(() =>
+		{
+			Host.Run(50.1f);
+			Assert.True(Ace.IsGameOver);
+			Assert.True(Play.Shown("ContinueMenu") && !Play.Shown("HUD"));
+			Host.Run(5);
+			Assert.Equal("10", Play.Text("Counter"));
+			Host.Run(7.5f);
+		});
 		Assert.False(Play.Shown("ContinueMenu"));
 		Assert.Equal("Time Over", Play.Text("Message"));
 		Assert.Contains("StartApp:", output);
+		Assert.Single(System.Text.RegularExpressions.Regex.Matches(output, "play once GameOver"));
 		Host.Touch("MainMenu");
 		Assert.Equal("MainMenu", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
 	}
