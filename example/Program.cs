@@ -1,15 +1,16 @@
 // The start program: it does the engine's part. It registers the scenes built in Scenes.cs, starts
-// the splash scene and reads one command a line from standard input until the input ends.
+// the scene named by its argument (the splash scene without one) and reads one command a line from
+// standard input until the input ends.
 using System;
 using System.Globalization;
 using UnityEngine;
 
 public static class Program
 {
-	public static void Main()
+	public static void Main(string[] args)
 	{
 		Scenes.Register();
-		Host.LoadScene("Splash");
+		Host.LoadScene(args.Length > 0 ? args[0] : "Splash");
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{
@@ -38,6 +39,13 @@ public static class Program
 			case "drag":
 				if (words.Length == 3 && Number(words[1], out x) && Number(words[2], out y))
 					return Host.Drag(x, y) ? null : "nothing here takes drags";
+				break;
+			case "mouse":
+				if (words.Length == 3 && Number(words[1], out x) && Number(words[2], out y))
+				{
+					Host.MoveMouse(x, y);
+					return null;
+				}
 				break;
 			case "key":
 				if (words.Length == 2 && Enum.TryParse(words[1], out key))

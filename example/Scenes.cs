@@ -13,6 +13,8 @@ public static class Scenes
 		Host.RegisterScene("MainMenu", 1, MainMenu);
 		Host.RegisterScene("ForestLevel", 2, Level);
 		Host.RegisterScene("StreetLevel", 3, Level);
+		Host.RegisterScene("AirportLevel", 4, Level);
+		Host.RegisterScene("MouseLook", 5, MouseLook);
 	}
 
 	static GameObject Make(string name, GameObject parent = null, bool active = true)
@@ -90,12 +92,25 @@ public static class Scenes
 		Button("PlayerFreeCoins", players, "PlayerSelection", "FreeCurrency");
 		Button("PlayerSelectionBack", players);
 
+		// Levels 1-13 are in the first level scene, 14-26 in the second, 27-40 in the third; the levels of
+		// a scene after the first wait for a win in the scene before it.
 		GameObject levels = Panel("LevelSelection", false, MenuStates.LevelSelection);
-		LevelButton(levels, 1, "ForestLevel");
-		UnlockLevel unlock = LevelButton(levels, 2, "StreetLevel").gameObject.AddComponent<UnlockLevel>();
-		unlock.PreLevelName = "ForestLevel";
-		unlock.LockImage = Make("Lock", unlock.gameObject);
-		unlock.Number = Label("Number", unlock.gameObject, "2").gameObject;
+		string[] levelScenes = { "ForestLevel", "StreetLevel", "AirportLevel" };
+		for (int n = 1; n <= 40; n++)
+		{
+			int scene = n <= 13 ? 0 : n <= 26 ? 1 : 2;
+			AceButton button = Button("Level" + n, levels);
+			button.PrefKey = "Level";
+			button.PrefValue = n;
+			button.SceneName = levelScenes[scene];
+			if (scene > 0)
+			{
+				UnlockLevel unlock = button.gameObject.AddComponent<UnlockLevel>();
+				unlock.PreLevelName = levelScenes[scene - 1];
+				unlock.LockImage = Make("Lock", button.gameObject);
+				unlock.Number = Label("Number", button.gameObject, n.ToString()).gameObject;
+			}
+		}
 		Button("UnlockByVideo", levels, "LevelSelection", "VideoUnlock");
 		Button("LevelSelectionBack", levels);
 
@@ -127,13 +142,15 @@ public static class Scenes
 		Button("backToLevelSelection", videoPanel);
 	}
 
-	static AceButton LevelButton(GameObject levels, int level, string scene)
+	/// <summary>A body that turns with the mouse, its camera, and one collider ahead to tell where the view points.</summary>
+	static void MouseLook()
 	{
-		AceButton button = Button("Level" + level, levels);
-		button.PrefKey = "Level";
-		button.PrefValue = level;
-		button.SceneName = scene;
-		return button;
+		GameObject body = Make("Body");
+		body.AddComponent<PlayerController>();
+		Make("Eye", body).AddComponent<Camera>().tag = "MainCamera";
+		GameObject mark = Make("Mark");
+		mark.transform.position = new Vector3(0, 0, 10);
+		mark.AddComponent<Collider>().radius = 0.25f;
 	}
 
 	static void Level()

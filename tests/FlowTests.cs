@@ -139,9 +139,10 @@ public class FlowTests
 	[Fact]
 	public void A_level_scene_plays_its_own_music_and_ambience()
 	{
-		string output = Play.Output(() => Play.Level(2, "StreetLevel"));
-		Assert.Contains("Audio: play StreetLevelBG (loop)", output);
-		Assert.Contains("Audio: play StreetLevel_AmbientNoise (loop)", output);
+		string output = Play.Output(() => Play.Level(27, "AirportLevel"));
+		Assert.Contains("Audio: play AirportLevelBG (loop)", output);
+		Assert.Contains("Audio: play AirportLevel_AmbientNoise (loop)", output);
 		Assert.DoesNotContain("Forest", output);
+		Assert.DoesNotContain("Street", output);
 	}
 }

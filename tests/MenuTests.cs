@@ -92,17 +92,18 @@ public class MenuTests
 		Play.Menu();
 		Host.Touch("PlayButton");
 		Host.Touch("Player2");
-		Assert.True(Play.Shown("Lock"));
-		Host.Touch("Level2");
+		Assert.True(GameObject.Find("Level14").GetComponent<UnlockLevel>().LockImage.activeSelf);
+		Host.Touch("Level14");
 		Assert.Equal("MainMenu", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
 
 		PlayerPrefs.SetInt("ForestLevelUnlock", 1);
 		PlayerPrefs.SetInt("Next", 1);
 		Host.LoadScene("MainMenu");
-		Assert.False(Play.Shown("Lock"));
-		Host.Touch("Level2");
+		Assert.False(GameObject.Find("Level14").GetComponent<UnlockLevel>().LockImage.activeSelf);
+		Assert.True(GameObject.Find("Level27").GetComponent<UnlockLevel>().LockImage.activeSelf);
+		Host.Touch("Level14");
 		Assert.Equal("StreetLevel", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
-		Assert.Equal(2, PlayerPrefs.GetInt("Level"));
+		Assert.True(Play.Shown("Level14") && !Play.Shown("Level13"));
 		Assert.Equal("Player2", GameController.currentPlayer.name);
 	}
 

@@ -38,15 +38,7 @@ public class OtherTests
 	[Fact]
 	public void Mouse_moves_turn_the_body_and_tilt_the_main_camera_within_range()
 	{
-		Host.RegisterScene("Body", 10, () =>
-		{
-			GameObject body = new GameObject("Body");
-			body.AddComponent<PlayerController>();
-			GameObject eye = new GameObject("Eye");
-			eye.transform.parent = body.transform;
-			eye.AddComponent<Camera>().tag = "MainCamera";
-		});
-		Host.LoadScene("Body");
+		Host.LoadScene("MouseLook");
 		Host.MoveMouse(100, 50);
 		Assert.InRange(GameObject.Find("Body").transform.eulerAngles.y, 9.9f, 10.1f);
 		Assert.InRange(Camera.main.transform.localEulerAngles.x, 354.9f, 355.1f);
