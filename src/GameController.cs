@@ -498,6 +498,12 @@ public class GameController : Ace
 			MaxGameTime = gameTime;
 			CurrentBullets = Mathf.RoundToInt(target + (target/3f));
 		}
+		// A level that hides the tutorial starts at once, as the tutorial's StartGame would.
+		if (!Tutorial.activeSelf)
+		{
+			StartTime = true;
+			GameRestart = false;
+		}
 	}
 	void Update()
 	{
@@ -512,6 +518,8 @@ public class GameController : Ace
 		isGameEnd = false;
 		// The time-up flag of an earlier run doesn't carry into this one's fail message.
 		TimeEnd = false;
+		// Each level's clock waits for its start.
+		StartTime = false;
 
 		currentPlayer = GameObject.FindGameObjectWithTag("Player");
 

@@ -31,7 +31,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void The_tutorial_shows_on_the_first_five_starts_and_a_tap_starts_play()
+	public void The_tutorial_shows_on_the_first_five_starts_and_a_tap_starts_play_and_levels_that_hide_it_start_at_once()
 	{
 		Play.Level(1, tutorialsShown: 4);
 		Assert.True(Play.Shown("TutoContainer"));
@@ -46,6 +46,24 @@ public class LevelTests
 		Play.Level(1, tutorialsShown: 5);
 		Assert.False(Play.Shown("Tutorial"));
 		Assert.True(GameController.StartTime);
+
+		// After a started level, the next level's tutorial still holds the clock.
+		PlayerPrefs.SetInt("Level", 2);
+		PlayerPrefs.SetInt("AlreadyShownCount", 0);
+		Host.LoadScene("ForestLevel");
+		Host.Run(1);
+		Assert.True(Play.Shown("TutoContainer"));
+		Assert.Equal(60, Ace.gameTime);
+
+		// Level 3 hides the tutorial: its clock runs from the start, and a win pays for the time taken.
+		Play.Level(3, tutorialsShown: 0);
+		Assert.False(Play.Shown("Tutorial"));
+		Host.Run(1.1f);
+		Assert.InRange(Ace.gameTime, 38.8f, 39);
+		Play.Shoot();
+		Play.Shoot();
+		Host.Run(7);
+		Assert.True(int.Parse(Play.Text("EarnedCoins")) > 0);
 	}
 
 	[Fact]
