@@ -20,7 +20,7 @@ public class BgMusicHandler : Ace {
     public static void PlayOneBg()
     {
 		// Switching is skipped within 20 seconds of the last switch, unless StopAllBG ran since.
-		if (Time.timeSinceLevelLoad - lastTime < 20 && noBg == false)
+		if (Time.time - lastTime < 20 && noBg == false)
 			return;
 
 		for (int i = 1; i < 6; i++)
@@ -34,7 +34,7 @@ public class BgMusicHandler : Ace {
 		AceEvents.PlayLoopSound.Invoke("BG_Music" + UnityEngine.Random.Range(1, 6), null);
 
 		noBg = false;
-		lastTime = Time.timeSinceLevelLoad;
+		lastTime = Time.time;
 	}
 
 	public static void StopAllBG()

@@ -71,6 +71,9 @@ public class playerBullet : Ace
 
             foreach (var item in hitColliders)
             {
+                // A flight that something other than a target ended takes no more hits.
+                if (!canUpdate)
+                    return;
                 OnCollisionEnterHit(item.transform);
             }
 

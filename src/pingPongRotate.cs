@@ -20,8 +20,6 @@ public class pingPongRotate : Ace
     private void InverseSpeed()
     {
         rotateSpeed *= -1;
-        // Resetting rotar sends the angle back to zero at each flip.
-        rotar = Vector3.zero;
     }
 
     private void Update()

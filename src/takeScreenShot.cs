@@ -14,7 +14,7 @@ public class takeScreenShot : MonoBehaviour {
 	void Update () {
 
 
-		if (Input.GetKeyDown (KeyCode.G)) 
+		if (Input.GetKeyDown (key)) 
 		{
 			resolution = "" + Screen.width + "X" + Screen.height;
 			// The counter lives in PlayerPrefs, so file names keep going up across sessions and

@@ -100,7 +100,16 @@ public class LevelTests
 		Assert.Equal(4, Ace.TargetDestroyed);
 		Assert.Equal(140, Ace.GameScore);
 
+		// A crate and its lid on the crosshair stop the bullet in the same frame: one miss.
 		Play.AimAt(new Vector3(0, 10, 12));
+		Ray aim = GameController.currentPlayer.GetComponent<PlayerGunController>().playerCam.ScreenPointToRay(new Vector3(Screen.width / 2, Screen.height / 2, 0));
+		foreach (string part in new[] { "Crate", "Lid" })
+		{
+			GameObject crate = new GameObject(part);
+			crate.layer = Scenes.BackdropLayer;
+			crate.transform.position = aim.origin + aim.direction * 20;
+			crate.AddComponent<Collider>();
+		}
 		Host.Touch("Shoot");
 		Host.Run(0.7f);
 		Assert.Null(Object.FindObjectOfType<playerBullet>());

@@ -111,9 +111,14 @@ public class MenuTests
 	public void Menu_music_is_one_of_five_and_switches_at_most_every_20_seconds_unless_stopped()
 	{
 		Assert.Matches("Audio: play BG_Music[1-5] \\(loop\\)", Play.Output(Play.Menu));
-		Assert.Equal("", Play.Output(BgMusicHandler.PlayOneBg));
 		string stopped = Play.Output(() => { BgMusicHandler.StopAllBG(); BgMusicHandler.PlayOneBg(); });
 		Assert.Matches("stop BG_Music[1-5](.|\n)*play BG_Music[1-5]", stopped);
+		Assert.Equal("", Play.Output(BgMusicHandler.PlayOneBg));
+		Host.Run(20.1f);
+		Assert.Matches("play BG_Music[1-5]", Play.Output(BgMusicHandler.PlayOneBg));
+
+		// The 20 seconds run on from a switch late in the scene before.
+		Host.LoadScene("MainMenu");
 		Assert.Equal("", Play.Output(BgMusicHandler.PlayOneBg));
 		Host.Run(20.1f);
 		Assert.Matches("play BG_Music[1-5]", Play.Output(BgMusicHandler.PlayOneBg));

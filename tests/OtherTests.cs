@@ -16,7 +16,11 @@ public class OtherTests
 		Assert.InRange(before, 1, 30);
 		Host.Run(0.3f);
 		Assert.Equal(-30, spin.rotateSpeed);
-		Assert.True(pulsing.localEulerAngles.z < before);
+		// The flip eases the spin round; the angle doesn't snap back to zero.
+		float turning = pulsing.localEulerAngles.z;
+		Assert.True(turning > before);
+		Host.Run(1);
+		Assert.True(pulsing.localEulerAngles.z < turning);
 
 		UnityEngine.UI.Text tap = GameObject.Find("TapToStart").GetComponent<UnityEngine.UI.Text>();
 		bool on = false, off = false;
