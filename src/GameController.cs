@@ -111,16 +111,6 @@ public class GameController : Ace
 			MaxGameTime = gameTime;
 			CurrentBullets = Mathf.RoundToInt(target + (target/3f));
 		}
-		if (Check == 5)
-		{
-			hud.SetActive (true);
-			GameUI.SetActive(true);
-			Level [4].SetActive (true);
-			target = GameObject.FindGameObjectsWithTag("Target").Length;
-			gameTime = target * 10;
-			MaxGameTime = gameTime;
-			CurrentBullets = Mathf.RoundToInt(target + (target/3f));
-		}
 		if (Check == 6)
 		{
 			hud.SetActive (true);
@@ -165,7 +155,7 @@ public class GameController : Ace
 			MaxGameTime = gameTime;
 			CurrentBullets = Mathf.RoundToInt(target + (target/3f));
 		}
-		if (Check == 10 && Check < 25)
+		if (Check == 10)
 		{
 			hud.SetActive (true);
 			GameUI.SetActive(true);
@@ -620,16 +610,13 @@ public class GameController : Ace
 	public void	SoundOnOff()
 	{
 		// Each call switches the sound: off when on, on when off.
-		int sound = AudioListener.volume > 0 ? 1 : 2;
-		if (sound == 1)
+		if (AudioListener.volume > 0)
 		{	
 			AudioListener.volume = 0;
-			sound++;
 		}
-		else if (sound == 2)
+		else
 		{	
 			AudioListener.volume = 1;
-			sound = 0;
 		}
 	}
 
