@@ -33,19 +33,19 @@ public class Ace : MonoBehaviour
 	{
 	}
 
-	public void PlayerSingleShotSound(string name)
+	public void PlaySingleShotSound(string name)
 	{
 		if (AceEvents.PlaySingleShotSound != null)
 			AceEvents.PlaySingleShotSound(name, null);
 	}
 
-	public void PlayLoopSpound(string name)
+	public void PlayLoopSound(string name)
 	{
 		if (AceEvents.PlayLoopSound != null)
 			AceEvents.PlayLoopSound(name, null);
 	}
 
-	public void StopLoopSpound(string name)
+	public void StopLoopSound(string name)
 	{
 		if (AceEvents.StopLoopSound != null)
 			AceEvents.StopLoopSound(name, null);

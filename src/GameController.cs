@@ -573,10 +573,10 @@ public class GameController : Ace
 	/// </summary>
 	private void OnGameEnd (object obj, System.EventArgs args)
 	{
-		StopLoopSpound ("ForestLevelBG");
-		StopLoopSpound ("StreetLevelBG");
-		StopLoopSpound ("AirportLevelBG");
-		PlayerSingleShotSound ("GameOver");
+		StopLoopSound ("ForestLevelBG");
+		StopLoopSound ("StreetLevelBG");
+		StopLoopSound ("AirportLevelBG");
+		PlaySingleShotSound ("GameOver");
 	}
 
 	/// <summary>

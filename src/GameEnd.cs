@@ -49,10 +49,10 @@ public class GameEnd : Ace
 	{
 		StartApp.StartAppWrapper.loadAd ();
 		base.OnEnable ();
-		PlayerSingleShotSound ("LevelFinish");
-		StopLoopSpound ("ForestLevelBG");
-		StopLoopSpound ("StreetLevelBG");
-		StopLoopSpound ("AirportLevelBG");
+		PlaySingleShotSound ("LevelFinish");
+		StopLoopSound ("ForestLevelBG");
+		StopLoopSound ("StreetLevelBG");
+		StopLoopSound ("AirportLevelBG");
 		foreach (var item in SlidingObject) 
 		{
 			item.SetActive (false);
@@ -66,7 +66,7 @@ public class GameEnd : Ace
 		GameOverMenu.SetActive (false);
 		presentstate = scorecardstates.Show_Ui;
 		newSticker.SetActive (false);
-		PlayerSingleShotSound ("GameEnd");
+		PlaySingleShotSound ("GameEnd");
 		// The scene is marked unlocked under "<scene name>Unlock".
 		PlayerPrefs.SetInt(SceneManager.GetActiveScene().name+"Unlock",1);
 	}

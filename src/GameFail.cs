@@ -10,9 +10,9 @@ public class GameFail : Ace
 	void Start()
 	{
 		// Stops level background music
-		StopLoopSpound("ForestLevelBG");
-		StopLoopSpound("StreetLevelBG");
-		StopLoopSpound("AirportLevelBG");
+		StopLoopSound("ForestLevelBG");
+		StopLoopSound("StreetLevelBG");
+		StopLoopSound("AirportLevelBG");
 
 		// If timer is at 0 show this text
 		// Else show the no bullets left text

@@ -129,7 +129,7 @@ if(AceEvents.AceTweenCall != null){
 	AceEvents.AceTweenCall.Invoke("crossHairUI",null);
 }
 
-				PlayerSingleShotSound("Shoot");
+				PlaySingleShotSound("Shoot");
 				MuzzleFlash.Emit(1);
 				BulletShell.Emit(1);
 			// FiredShotCount feeds the no-miss score bonus in Target.

@@ -17,17 +17,17 @@ public class SoundScript : Ace {
         // The checks are not exclusive; a name holding two keywords starts both sets of loops.
         if (LevelName.Contains("Forest")) {
             // Music is picked by a string key, ambient noise by a LoopSounds value.
-            PlayLoopSpound("ForestLevelBG");
-            PlayLoopSpound(LoopSounds.ForestLevel_AmbientNoise);
+            PlayLoopSound("ForestLevelBG");
+            PlayLoopSound(LoopSounds.ForestLevel_AmbientNoise);
         }
         if (LevelName.Contains("Street")) {
-            PlayLoopSpound("StreetLevelBG");
-            PlayLoopSpound(LoopSounds.StreetLevel_AmbientNoise);
+            PlayLoopSound("StreetLevelBG");
+            PlayLoopSound(LoopSounds.StreetLevel_AmbientNoise);
         }
 
         if (LevelName.Contains("Airport")) {
-            PlayLoopSpound("AirportLevelBG");
-            PlayLoopSpound(LoopSounds.AirportLevel_AmbientNoise);
+            PlayLoopSound("AirportLevelBG");
+            PlayLoopSound(LoopSounds.AirportLevel_AmbientNoise);
         }
 
 

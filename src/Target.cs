@@ -36,7 +36,7 @@ public class Target : Ace
 
 		if(VisualMesh != null){
 
-			PlayerSingleShotSound("BottleBreakSound");
+			PlaySingleShotSound("BottleBreakSound");
 			Debug.Log("played Break BottleBreakSound");
 			VisualMesh.SetActive(false);
 			GetComponent<Collider>().enabled = false;
