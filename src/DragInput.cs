@@ -26,7 +26,6 @@ public class DragInput : MonoBehaviour , IPointerDownHandler, IPointerUpHandler
 	{
 		isDraging = false;
 		axis = Vector2.zero;
-		isDraging = false;
 	}
 
 	public void Update()

@@ -90,7 +90,6 @@ public class playerBullet : Ace
         // A miss is counted and the streak reset only if no target was hit during this flight.
         if (!isHitedTarget)
         {
-            isHitedTarget = false;
             Ace.missedShots++;
             Ace.KillStreak = 0;
         }
@@ -101,7 +100,7 @@ public class playerBullet : Ace
 
         // For example, 3 targets hit by one bullet with MaxPointForBottleShoot 10 adds 30. The count
         // belongs to this flight, so a pooled bullet starts its next one from 0.
-        Ace.GameScore += ((Ace.MaxPointForBottleShoot * DestroyedBySingleBulletCount));
+        Ace.GameScore += Ace.MaxPointForBottleShoot * DestroyedBySingleBulletCount;
         DestroyedBySingleBulletCount = 0;
 
         transform.position = Vector3.zero;
@@ -132,7 +131,7 @@ public class playerBullet : Ace
         {
 
             DestroyedBySingleBulletCount += 1;
-            incoming.transform.GetComponent<Target>().OnDestroyed();
+            incoming.GetComponent<Target>().OnDestroyed();
             isHitedTarget = true;
         }
         else

@@ -42,7 +42,7 @@ public class SplashScreen : MonoBehaviour
 			
 		// Guards against asking for scene 1 twice.
 		if(!isLoaded)
-				async = (SceneManager.LoadSceneAsync(1));
+				async = SceneManager.LoadSceneAsync(1);
 
 		isLoaded = true;
 

@@ -49,6 +49,6 @@ public class TrignometricMovement : Ace
 				Position.z = StartPosition.z;
 				break;
 		}
-		thisTrans.position = new Vector3(Position.x, Position.y, Position.z);
+		thisTrans.position = Position;
 	}
 }

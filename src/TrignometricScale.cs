@@ -22,6 +22,6 @@ public class TrignometricScale : Ace
 		ThisScale.x = Speed.x * Mathf.Sin(Time.timeSinceLevelLoad * Frequency.x) + startingScale.x;
 		ThisScale.y = Speed.y * Mathf.Sin(Time.timeSinceLevelLoad * Frequency.y) + startingScale.y;
 		ThisScale.z = Speed.z * Mathf.Sin(Time.timeSinceLevelLoad * Frequency.z) + startingScale.z;
-		thisTrans.localScale = new Vector3(ThisScale.x, ThisScale.y, ThisScale.z);
+		thisTrans.localScale = ThisScale;
 	}
 }
